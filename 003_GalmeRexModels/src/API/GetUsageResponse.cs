@@ -1,0 +1,7 @@
+namespace GalmeRex.Models.API
+{
+  public class GetUsageResponse
+  {
+    public int ShotCount { get; set; }
+  }
+}

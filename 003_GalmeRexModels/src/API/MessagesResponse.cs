@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace GalmeRex.Models.API
+{
+  public class MessagesResponse
+  {
+    public List<Message> Messages { get; set; }
+  }
+}

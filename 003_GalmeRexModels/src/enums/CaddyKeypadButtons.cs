@@ -1,0 +1,15 @@
+namespace GalmeRex.Models.enums
+{
+  public enum CaddyKeypadButtons
+  {
+    Up,
+    Down,
+    Left,
+    Right,
+    Mulligan,
+    Ball
+  }
+
+
+
+}

@@ -1,0 +1,10 @@
+namespace GalmeRex.Models.enums
+{
+  public enum ConfigurationPages
+  {
+    General,
+    SerialPort,
+    LaunchTrigger,
+    Keypad
+  }
+}
