@@ -72,7 +72,7 @@ namespace GalmeRex.Helpers
 
         #region Maintanance Methods
 
-        public static async void SubmitUsage(int id, int shotCount, string lastUsedSystem, TimeSpan sessionTotal)
+        public static async Task SubmitUsage(int id, int shotCount, string lastUsedSystem, TimeSpan sessionTotal)
         {
             try
             {
