@@ -25,6 +25,7 @@ namespace GalmeRex.UserControls
             this.DataContext = configurationVM;
             
             DemoItemsListBox.SelectedIndex = (int)pSelectedPage;      
+            Close += () => DialogHost.CloseDialogCommand.Execute(null, this);
         }
 
         #region Event Declarations

@@ -28,9 +28,14 @@ namespace GalmeRex.UserControls
 
         private async void RadioButton_Checked(object sender, System.Windows.RoutedEventArgs e)
         {
+            //the saved choice, checked while the list loads, is no new selection
+            if (!IsLoaded)
+            {
+                return;
+            }
             LaunchTriggerMV launchTrigger = (LaunchTriggerMV)((RadioButton)sender).DataContext;
 
-            if (launchTrigger.LaunchMonitor == LaunchTriggers.UneekorEYEXO)
+            if (launchTrigger.LaunchMonitor == LaunchTriggers.Uneekor)
             {
                 UneekorConfigVM uneekorVM = new UneekorConfigVM();
 
@@ -53,7 +58,7 @@ namespace GalmeRex.UserControls
         {
             LaunchTriggerMV launchTrigger = (LaunchTriggerMV)((Button)sender).DataContext;
 
-            if (launchTrigger.LaunchMonitor == LaunchTriggers.UneekorEYEXO)
+            if (launchTrigger.LaunchMonitor == LaunchTriggers.Uneekor)
             {
                 UneekorConfigVM uneekorVM = new UneekorConfigVM();
 

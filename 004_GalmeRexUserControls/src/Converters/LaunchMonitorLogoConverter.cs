@@ -14,9 +14,9 @@ namespace GalmeRex.UserControls.Converters
             {
                 case Models.enums.LaunchTriggers.Uneekor:
                     return GetResource("Uneekor");
-                case Models.enums.LaunchTriggers.Mic:
+                case Models.enums.LaunchTriggers.Microphone:
                     return GetResource("Mic");
-                case Models.enums.LaunchTriggers.Flightscope:
+                case Models.enums.LaunchTriggers.DrivingRange:
                     return GetResource("DrivingRange");
                 default:
                     return null;

@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 using System.Windows;
 using GalmeRex.Lic;
 
@@ -82,8 +83,23 @@ namespace GalmeRex.UserControls.ViewModels
                     (Serial.Length == 8 && FirstName.Length > 0 && LastName.Length > 0 && IsValidEmail(Email))); }
         }
 
-        public void ActivateLicense()
+        public async Task<bool> ActivateLicense()
         {
+            try
+            {
+                ErrorMessage = "";
+                await ValidateLicense.Activate(FirstName, LastName, Email, Organization, Serial);
+                if (new ValidateLicense().LicenseStatus == LicenseStatus.Valid)
+                {
+                    return true;
+                }
+                ErrorMessage = "No licence was issued for this serial number.";
+            }
+            catch (Exception e)
+            {
+                ErrorMessage = "Could not activate your copy of GalmeRex. " + e.Message;
+            }
+            return false;
         }
 
         public string ErrorMessage
