@@ -18,6 +18,7 @@ namespace GalmeRex {
             this.notifyIcon = (TaskbarIcon)FindResource("galmerex");
             Global.ConfigVM = new ConfigurationVM();
             Global.TeeCountMV = new TeeCountMV();
+            Directory.CreateDirectory(Path.GetDirectoryName(Global.MaintenanceFilePath));
 
             if (Global.ConfigVM.IsLicenseValid == false || Global.ConfigVM.IsConfigured == false) {
                 GetTeeUpCount();
@@ -116,7 +117,8 @@ namespace GalmeRex {
                 if (Global.RegistrationID != -1) {
                     var diff = DateTime.Now - _startTime;
                     try {
-                        var x= API.SubmitUsage(Global.RegistrationID,Global.TeeCountMV.TeeCount,Global.ConfigVM.GetConfiguredLaunchTrigger().Name,diff);
+                        var x= Task.Run(() => API.SubmitUsage(Global.RegistrationID,Global.TeeCountMV.TeeCount,Global.ConfigVM.GetConfiguredLaunchTrigger().Name,diff));
+                        x.Wait(TimeSpan.FromSeconds(5));
                     }
                     catch (Exception) {
                     }

@@ -34,6 +34,7 @@ namespace GalmeRex
             KeypadButtonNotificationWindow window = new KeypadButtonNotificationWindow();
             window.DataContext = new KeypadNotifyMV { Button = button,Display = pDisplay };
             window.Show();
+            (Application.Current.MainWindow as MainWindow)?.ButtonFire(button);
         }
 
         public static string MaintenanceFilePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\FenveLin\\GalmeRex\\", "GalmeRex.dat");

@@ -92,11 +92,11 @@ namespace GalmeRex
             {
                 _statusVM = new StatusVM();
                 _statusVM.CaddyKeypadMV = new CaddyKeypadMV(new CaddyKeypadM()) { IsConnected = false };
-                _statusVM.TriggerStatusVM = new TriggerStatusVM() { IsConnected = false, LaunchTrigger = LaunchTriggers.NONE };
+                _statusVM.TriggerStatusVM = new TriggerStatusVM() { IsConnected = false, LaunchTrigger = LaunchTriggers.None };
                 _status.DataContext = _statusVM;
 
                 Global.ConfigVM.InitializeViews();
-                Configuration config = new Configuration(Global.ConfigVM, ConfigurationPages.SERIAL_PORT);
+                Configuration config = new Configuration(Global.ConfigVM, ConfigurationPages.SerialPort);
                 config.SettingsSaved += _config_SettingsSaved;
 
                 var result = await DialogHost.Show(config, "DialogHostMain");
@@ -138,7 +138,7 @@ namespace GalmeRex
         {
             Global.ConfigVM = new ConfigurationVM();
             Global.ConfigVM.InitializeViews();
-            Configuration config = new Configuration(Global.ConfigVM, ConfigurationPages.SERIAL_PORT);
+            Configuration config = new Configuration(Global.ConfigVM, ConfigurationPages.SerialPort);
             config.SettingsSaved += _config_SettingsSaved;
 
             var result = await DialogHost.Show(config, "DialogHostMain");
@@ -170,7 +170,7 @@ namespace GalmeRex
             KeypadButtonNotificationWindow x = new KeypadButtonNotificationWindow();
 
             KeypadNotifyMV _VM = new KeypadNotifyMV();
-            _VM.Button = CaddyKeypadButtons.UP;
+            _VM.Button = CaddyKeypadButtons.Up;
             x.DataContext = _VM;
 
             x.Show();
@@ -182,7 +182,7 @@ namespace GalmeRex
             KeypadButtonNotificationWindow x = new KeypadButtonNotificationWindow();
 
             KeypadNotifyMV _VM = new KeypadNotifyMV();
-            _VM.Button = CaddyKeypadButtons.DOWN;
+            _VM.Button = CaddyKeypadButtons.Down;
             x.DataContext = _VM;
 
             x.Show();
@@ -194,7 +194,7 @@ namespace GalmeRex
             KeypadButtonNotificationWindow x = new KeypadButtonNotificationWindow();
 
             KeypadNotifyMV _VM = new KeypadNotifyMV();
-            _VM.Button = CaddyKeypadButtons.LEFT;
+            _VM.Button = CaddyKeypadButtons.Left;
 
             x.DataContext = _VM;
             
@@ -207,7 +207,7 @@ namespace GalmeRex
             KeypadButtonNotificationWindow x = new KeypadButtonNotificationWindow();
 
             KeypadNotifyMV _VM = new KeypadNotifyMV();
-            _VM.Button = CaddyKeypadButtons.RIGHT;
+            _VM.Button = CaddyKeypadButtons.Right;
 
             x.DataContext = _VM;
 
@@ -225,7 +225,7 @@ namespace GalmeRex
             KeypadButtonNotificationWindow x = new KeypadButtonNotificationWindow();
 
             KeypadNotifyMV _VM = new KeypadNotifyMV();
-            _VM.Button = CaddyKeypadButtons.BALL;
+            _VM.Button = CaddyKeypadButtons.Ball;
 
             x.DataContext = _VM;
 
@@ -261,6 +261,31 @@ namespace GalmeRex
             config.SettingsSaved += _config_SettingsSaved;
 
             var result = await DialogHost.Show(config, "DialogHostMain");
+        }
+
+        public void ButtonFire(CaddyKeypadButtons pButton)
+        {
+            switch (pButton)
+            {
+                case CaddyKeypadButtons.Up:
+                    _status.Up_Button_Fire();
+                    break;
+                case CaddyKeypadButtons.Down:
+                    _status.Down_Button_Fire();
+                    break;
+                case CaddyKeypadButtons.Left:
+                    _status.Left_Button_Fire();
+                    break;
+                case CaddyKeypadButtons.Right:
+                    _status.Right_Button_Fire();
+                    break;
+                case CaddyKeypadButtons.Mulligan:
+                    _status.Mulligan_Button_Fire();
+                    break;
+                case CaddyKeypadButtons.Ball:
+                    _status.Ball_Button_Fire();
+                    break;
+            }
         }
 
         private void Button_Click_7(object sender, RoutedEventArgs e)

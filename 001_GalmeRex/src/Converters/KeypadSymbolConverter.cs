@@ -11,17 +11,17 @@ namespace GalmeRex.Converters
         {
             switch ((CaddyKeypadButtons)value)
             {
-                case CaddyKeypadButtons.UP:
+                case CaddyKeypadButtons.Up:
                     return GetResource("Up");
-                case CaddyKeypadButtons.DOWN:
+                case CaddyKeypadButtons.Down:
                     return GetResource("Down");
-                case CaddyKeypadButtons.LEFT:
+                case CaddyKeypadButtons.Left:
                     return GetResource("Left");
-                case CaddyKeypadButtons.RIGHT:
+                case CaddyKeypadButtons.Right:
                     return GetResource("Right");
-                case CaddyKeypadButtons.MULLIGAN:
+                case CaddyKeypadButtons.Mulligan:
                     return GetResource("Mulligan");
-                case CaddyKeypadButtons.BALL:
+                case CaddyKeypadButtons.Ball:
                     return GetResource("Ball");
 
             }
