@@ -18,7 +18,6 @@ namespace GalmeRex {
             this.notifyIcon = (TaskbarIcon)FindResource("galmerex");
             Global.ConfigVM = new ConfigurationVM();
             Global.TeeCountMV = new TeeCountMV();
-            Directory.CreateDirectory(Path.GetDirectoryName(Global.MaintenanceFilePath));
 
             if (Global.ConfigVM.IsLicenseValid == false || Global.ConfigVM.IsConfigured == false) {
                 GetTeeUpCount();
@@ -50,6 +49,7 @@ namespace GalmeRex {
                         Global.InternalMessages.Add(new Message { Modified = DateTime.Now,MessageHeader = "Error",MessageBody = "Could not sync with Tee Lynx cloud. " + ex.Message });
                     }
                 }
+                Directory.CreateDirectory(Path.GetDirectoryName(Global.MaintenanceFilePath));
                 data = File.ReadAllText(Global.MaintenanceFilePath);
 
                 if (data.Length > 0) {

@@ -20,6 +20,7 @@ namespace MaterialDesignThemes.Wpf
         #region Member Vars
 
         private static readonly List<DialogHost> _loadedHosts = new List<DialogHost>();
+        private static readonly ControlTemplate _template = new ControlTemplate(typeof(DialogHost));
         private DialogSession _session;
         private TaskCompletionSource<object> _result;
 
@@ -47,11 +48,12 @@ namespace MaterialDesignThemes.Wpf
             vOverlay.AppendChild(vDialog);
             vGrid.AppendChild(vOverlay);
 
-            TemplateProperty.OverrideMetadata(typeof(DialogHost), new FrameworkPropertyMetadata(new ControlTemplate(typeof(DialogHost)) { VisualTree = vGrid }));
+            _template.VisualTree = vGrid;
         }
 
         public DialogHost()
         {
+            Template = _template;
             Loaded += (pSender, pEventArgs) => _loadedHosts.Add(this);
             Unloaded += (pSender, pEventArgs) => _loadedHosts.Remove(this);
             CommandBindings.Add(new CommandBinding(CloseDialogCommand, (pSender, pEventArgs) => Close(pEventArgs.Parameter)));
