@@ -117,7 +117,7 @@ namespace GalmeRex {
                 if (Global.RegistrationID != -1) {
                     var diff = DateTime.Now - _startTime;
                     try {
-                        var x= Task.Run(() => API.SubmitUsage(Global.RegistrationID,Global.TeeCountMV.TeeCount,Global.ConfigVM.GetConfiguredLaunchTrigger().Name,diff));
+                        var x= Task.Run(() => API.SubmitUsage(Global.RegistrationID,Global.TeeCountMV.TeeCount,Global.ConfigVM.GetConfiguredLaunchTrigger()?.Name,diff));
                         x.Wait(TimeSpan.FromSeconds(5));
                     }
                     catch (Exception) {

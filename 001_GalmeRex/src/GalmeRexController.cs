@@ -1,6 +1,7 @@
 using System;
 using System.Windows;
 using GalmeRex.Models;
+using GalmeRex.Models.API;
 using GalmeRex.Models.enums;
 using GalmeRex.Monitors;
 
@@ -65,7 +66,8 @@ namespace GalmeRex {
                             _launchMonitor.LaunchDetected += _launchMonitor_LaunchDetected;
                             _launchMonitor.Begin();
                         }
-                        catch (Exception) {
+                        catch (Exception ex) {
+                            Global.InternalMessages.Add(new Message { Modified = DateTime.Now,MessageHeader = "Error",MessageBody = "Could not start the launch monitor. " + ex.Message });
                         }
                     }
                 }

@@ -20,7 +20,7 @@ namespace GalmeRex
     {
         public static ConfigurationVM ConfigVM { get; set; }
         public static GalmeRexController Controller { get; set; }
-        public static int RegistrationID { get; set; }
+        public static int RegistrationID { get; set; } = -1;
         public static bool IsAPIValidated { get; set; }
 
         public static TeeCountMV TeeCountMV { get; set; }

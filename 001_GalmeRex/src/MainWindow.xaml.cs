@@ -105,7 +105,7 @@ namespace GalmeRex
             {
                 _statusVM = new StatusVM();
                 _statusVM.CaddyKeypadMV = new CaddyKeypadMV(Global.ConfigVM.GetKeypadM()) { IsConnected = true };
-                _statusVM.TriggerStatusVM = new TriggerStatusVM() { IsConnected = true, LaunchTrigger = Global.ConfigVM.GetConfiguredLaunchTrigger().LaunchTrigger };
+                _statusVM.TriggerStatusVM = new TriggerStatusVM() { IsConnected = true, LaunchTrigger = Global.ConfigVM.GetConfiguredLaunchTrigger()?.LaunchTrigger ?? LaunchTriggers.None };
                 _status.DataContext = _statusVM;
 
                 if(pRunInit && Global.ConfigVM.GetConfiguredLaunchTrigger() != null)
@@ -149,7 +149,7 @@ namespace GalmeRex
 
             _statusVM = new StatusVM();
             _statusVM.CaddyKeypadMV = new CaddyKeypadMV(Global.ConfigVM.GetKeypadM()) { IsConnected = true };
-            _statusVM.TriggerStatusVM = new TriggerStatusVM() { IsConnected = true, LaunchTrigger = Global.ConfigVM.GetConfiguredLaunchTrigger().LaunchTrigger };
+            _statusVM.TriggerStatusVM = new TriggerStatusVM() { IsConnected = true, LaunchTrigger = Global.ConfigVM.GetConfiguredLaunchTrigger()?.LaunchTrigger ?? LaunchTriggers.None };
             _status.DataContext = _statusVM;
         }
 

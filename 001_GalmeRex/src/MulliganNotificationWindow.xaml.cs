@@ -23,6 +23,7 @@ namespace GalmeRex
             timer.Interval = TimeSpan.FromSeconds(1);
             timer.Tick += Timer_Tick;
             timer.Start();
+            this.Closed += (sender, e) => timer.Stop();
             
             InitializeComponent();
 
