@@ -66,13 +66,13 @@ namespace GalmeRex.UserControls.LaunchTriggerConfig
                     //ignite
                     if (pIgnoreIgnite == false)
                     {
-                        if (outerDirectories.Where(s => s.IndexOf("qed_ignite", StringComparison.OrdinalIgnoreCase) != -1).Count() > 0)
+                        if (outerDirectories.Where(s => "qed_ignite".Equals(Path.GetFileName(s), StringComparison.OrdinalIgnoreCase)).Count() > 0)
                         {
                             //chec for scamming image folder
-                            if (Directory.GetDirectories(@"c:\qed_ignite\").Where(s => s.IndexOf("scamimg", StringComparison.OrdinalIgnoreCase) != -1).Count() > 0)
+                            if (Directory.GetDirectories(@"c:\qed_ignite\").Where(s => "scamimg".Equals(Path.GetFileName(s), StringComparison.OrdinalIgnoreCase)).Count() > 0)
                             {
                                 //check for current image folder
-                                if (Directory.GetDirectories(@"c:\qed_ignite\scamimg").Where(s => s.IndexOf("current", StringComparison.OrdinalIgnoreCase) != -1).Count() > 0)
+                                if (Directory.GetDirectories(@"c:\qed_ignite\scamimg").Where(s => "current".Equals(Path.GetFileName(s), StringComparison.OrdinalIgnoreCase)).Count() > 0)
                                 {
                                     //current directory
                                     if (Directory.GetFiles(@"c:\qed_ignite\scamimg\current\").Select(f => Path.GetFileName(f)).ToArray().Contains("image.txt", StringComparer.OrdinalIgnoreCase))
@@ -83,14 +83,14 @@ namespace GalmeRex.UserControls.LaunchTriggerConfig
                                 }
                             }
                         }
-                        else if (outerDirectories.Where(s => s.IndexOf("view", StringComparison.OrdinalIgnoreCase) != -1).Count() > 0)
+                        else if (outerDirectories.Where(s => "view".Equals(Path.GetFileName(s), StringComparison.OrdinalIgnoreCase)).Count() > 0)
                         {
                             //chec for scamming image folder
-                            if (Directory.GetDirectories(@"c:\view\").Where(s => s.IndexOf("scamimg", StringComparison.OrdinalIgnoreCase) != -1).Count() > 0)
+                            if (Directory.GetDirectories(@"c:\view\").Where(s => "scamimg".Equals(Path.GetFileName(s), StringComparison.OrdinalIgnoreCase)).Count() > 0)
                             {
                                 string[] scamImgDirectories = Directory.GetDirectories(@"c:\view\scamimg");
                                 //check for current image folder
-                                if (scamImgDirectories.Where(s => s.IndexOf("current", StringComparison.OrdinalIgnoreCase) != -1).Count() > 0)
+                                if (scamImgDirectories.Where(s => "current".Equals(Path.GetFileName(s), StringComparison.OrdinalIgnoreCase)).Count() > 0)
                                 {
                                     //current directory
                                     var filesFromDirectory = Directory.GetFiles(@"c:\view\scamimg\current\").Select(f => Path.GetFileName(f)).ToArray();
@@ -107,13 +107,13 @@ namespace GalmeRex.UserControls.LaunchTriggerConfig
                     //refine
                     if (pIgnoreRefine == false)
                     {
-                        if (outerDirectories.Where(s => s.IndexOf("qed_refine", StringComparison.OrdinalIgnoreCase) != -1).Count() > 0)
+                        if (outerDirectories.Where(s => "qed_refine".Equals(Path.GetFileName(s), StringComparison.OrdinalIgnoreCase)).Count() > 0)
                         {
                             //chec for scamming image folder
-                            if (Directory.GetDirectories(@"c:\qed_refine\").Where(s => s.IndexOf("scamimg", StringComparison.OrdinalIgnoreCase) != -1).Count() > 0)
+                            if (Directory.GetDirectories(@"c:\qed_refine\").Where(s => "scamimg".Equals(Path.GetFileName(s), StringComparison.OrdinalIgnoreCase)).Count() > 0)
                             {
                                 //check for current image folder
-                                if (Directory.GetDirectories(@"c:\qed_refine\scamimg").Where(s => s.IndexOf("current", StringComparison.OrdinalIgnoreCase) != -1).Count() > 0)
+                                if (Directory.GetDirectories(@"c:\qed_refine\scamimg").Where(s => "current".Equals(Path.GetFileName(s), StringComparison.OrdinalIgnoreCase)).Count() > 0)
                                 {
                                     //current directory
                                     if (Directory.GetFiles(@"c:\qed_refine\scamimg\current\").Select(f => Path.GetFileName(f)).ToArray().Contains("image.txt", StringComparer.OrdinalIgnoreCase))
@@ -125,13 +125,13 @@ namespace GalmeRex.UserControls.LaunchTriggerConfig
                             }
 
                         }
-                        else if (outerDirectories.Where(s => s.IndexOf("refine", StringComparison.OrdinalIgnoreCase) != -1).Count() > 0)
+                        else if (outerDirectories.Where(s => "refine".Equals(Path.GetFileName(s), StringComparison.OrdinalIgnoreCase)).Count() > 0)
                         {
                             //chec for scamming image folder
-                            if (Directory.GetDirectories(@"c:\refine\").Where(s => s.IndexOf("scamimg", StringComparison.OrdinalIgnoreCase) != -1).Count() > 0)
+                            if (Directory.GetDirectories(@"c:\refine\").Where(s => "scamimg".Equals(Path.GetFileName(s), StringComparison.OrdinalIgnoreCase)).Count() > 0)
                             {
                                 //check for current image folder
-                                if (Directory.GetDirectories(@"c:\refine\scamimg").Where(s => s.IndexOf("current", StringComparison.OrdinalIgnoreCase) != -1).Count() > 0)
+                                if (Directory.GetDirectories(@"c:\refine\scamimg").Where(s => "current".Equals(Path.GetFileName(s), StringComparison.OrdinalIgnoreCase)).Count() > 0)
                                 {
                                     //current directory
                                     var filesFromDirectory = Directory.GetFiles(@"c:\refine\scamimg\current\").Select(f => Path.GetFileName(f)).ToArray();
@@ -144,15 +144,15 @@ namespace GalmeRex.UserControls.LaunchTriggerConfig
                                 }
                             }
                         }
-                        else if (outerDirectories.Where(s => s.IndexOf("qed_succeed", StringComparison.OrdinalIgnoreCase) != -1).Count() > 0)
+                        else if (outerDirectories.Where(s => "qed_succeed".Equals(Path.GetFileName(s), StringComparison.OrdinalIgnoreCase)).Count() > 0)
                         {
                             string[] succeedDirs = Directory.GetDirectories(@"c:\qed_succeed\");
                             //chec for scamming image folder
-                            if (succeedDirs.Where(s => s.IndexOf("scamimg", StringComparison.OrdinalIgnoreCase) != -1).Count() > 0)
+                            if (succeedDirs.Where(s => "scamimg".Equals(Path.GetFileName(s), StringComparison.OrdinalIgnoreCase)).Count() > 0)
                             {
                                 string[] scamImageDirs = Directory.GetDirectories(@"c:\qed_succeed\scamimg");
                                 //check for current image folder
-                                if (scamImageDirs.Where(s => s.IndexOf("current", StringComparison.OrdinalIgnoreCase) != -1).Count() > 0)
+                                if (scamImageDirs.Where(s => "current".Equals(Path.GetFileName(s), StringComparison.OrdinalIgnoreCase)).Count() > 0)
                                 {
                                     //current directory
                                     if (Directory.GetFiles(@"c:\qed_succeed\scamimg\current\").Select(f => Path.GetFileName(f)).ToArray().Contains("image.txt", StringComparer.OrdinalIgnoreCase))

@@ -299,6 +299,7 @@ namespace GalmeRex.UserControls.ViewModels
             }
             catch (Exception ex)
             {
+                MessageBox.Show("Could not update the start-up shortcut. " + ex.Message);
             }
 
 

@@ -19,18 +19,19 @@ namespace GalmeRex.UserControls.ViewModels
         public List<Message> Messages
         {
             get { return _messages.OrderByDescending(m => m.Modified).ToList(); }
-            set { _messages = value; NotifyPropertyChanged("Messages"); }
+            set { _messages = value; NotifyPropertyChanged("Messages"); NotifyPropertyChanged("TopMessage"); }
         }
 
         public Message TopMessage
         {
-            get { return _messages.FirstOrDefault(); }
+            get { return Messages.FirstOrDefault(); }
         }
 
         public void Remove(Message pMessage)
         {
             _messages.Remove(pMessage);
             NotifyPropertyChanged("Messages");
+            NotifyPropertyChanged("TopMessage");
         }
     }
 }

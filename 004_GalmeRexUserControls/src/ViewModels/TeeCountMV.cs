@@ -17,15 +17,16 @@ namespace GalmeRex.UserControls.ViewModels
 
         System.Timers.Timer _timer;
         DateTime _startTime = DateTime.Now;
+        TimeSpan _elapsedBeforePause;
 
         public void StartTimer()
         {
+            _startTime = DateTime.Now;
             if (_timer == null)
             {
-                _startTime = DateTime.Now;
+                _timer = new System.Timers.Timer(1000);
+                _timer.Elapsed += _timer_Elapsed;
             }
-            _timer = new System.Timers.Timer(1000);
-            _timer.Elapsed += _timer_Elapsed;
             _timer.Start();
             PlayVisible = Visibility.Collapsed;
             PauseVisible = Visibility.Visible;
@@ -37,6 +38,7 @@ namespace GalmeRex.UserControls.ViewModels
         public void PauseTime()
         {
             _timer.Stop();
+            _elapsedBeforePause += DateTime.Now - _startTime;
             PlayVisible = Visibility.Visible;
             PauseVisible = Visibility.Collapsed;
             NotifyPropertyChanged("PlayVisible");
@@ -46,6 +48,7 @@ namespace GalmeRex.UserControls.ViewModels
         public void ResetTime()
         {
             _startTime = DateTime.Now;
+            _elapsedBeforePause = TimeSpan.Zero;
             ElapsedTime = "00:00:00";
             NotifyPropertyChanged("ElapsedTime");
             _sessionTeeCount = 0;
@@ -55,7 +58,7 @@ namespace GalmeRex.UserControls.ViewModels
 
         private void _timer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
-            ElapsedTime = (e.SignalTime - _startTime).ToString(@"hh\:mm\:ss");
+            ElapsedTime = (_elapsedBeforePause + (e.SignalTime - _startTime)).ToString(@"hh\:mm\:ss");
             NotifyPropertyChanged("ElapsedTime");
         }
 
