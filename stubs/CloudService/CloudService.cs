@@ -1,7 +1,7 @@
 // Stand-in for the cloud service that 002's Settings name: it serves the five URLs on 127.0.0.1 only.
 // Register and Validate are the licence server and always refuse; Usage keeps the last ShotCount submitted
 // for each ID; the messages come from the JSON file it is started with.
-// Start: dotnet run --project stubs/CloudService -- --port 5080 --messages stubs/CloudService/messages.json
+// Start: dotnet run --project stubs/CloudService -- --port 5080 (messages.json beside it, or --messages FULL_PATH)
 using System;
 using System.Collections.Concurrent;
 using System.IO;
