@@ -8,7 +8,7 @@ using Xunit;
 
 namespace GalmeRex.Tests
 {
-    // Starts the cloud service stand-in on a free port of 127.0.0.1 and points 002's Settings at it.
+    // Starts the cloud service stand-in on a free port of 127.0.0.1 and points GalmeRex.Helpers' Settings at it.
     public sealed class CloudFixture : IDisposable
     {
         readonly WebApplication _app;

@@ -1,4 +1,4 @@
-// Stand-in for the cloud service that 002's Settings name: it serves the five URLs on 127.0.0.1 only.
+// Stand-in for the cloud service that GalmeRex.Helpers' Settings name: it serves the five URLs on 127.0.0.1 only.
 // Register and Validate are the licence server and always refuse; Usage keeps the last ShotCount submitted
 // for each ID; the messages come from the JSON file it is started with.
 // Start: dotnet run --project stubs/CloudService -- --port 5080 (messages.json beside it, or --messages FULL_PATH)
