@@ -24,14 +24,14 @@ namespace GalmeRex.UserControls
             this.configurationVM = configurationVM;
             this.DataContext = configurationVM;
             
-            DemoItemsListBox.SelectedIndex = (int)pSelectedPage;      
+            ConfigurationItemsListBox.SelectedIndex = (int)pSelectedPage;      
             Close += () => DialogHost.CloseDialogCommand.Execute(null, this);
         }
 
         #region Event Declarations
 
-        public delegate void OtherToAeSettingsSavedEvent(ConfigurationVM pConfigurationVM);
-        public event OtherToAeSettingsSavedEvent SettingsSaved;
+        public delegate void SettingsSavedEvent(ConfigurationVM pConfigurationVM);
+        public event SettingsSavedEvent SettingsSaved;
 
         public class SettingsSavedEventArgs : EventArgs
         {

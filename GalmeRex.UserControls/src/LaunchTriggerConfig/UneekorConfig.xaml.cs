@@ -46,7 +46,7 @@ namespace GalmeRex.UserControls.LaunchTriggerConfig
             }
 
             _triggerModel.IsLoadingVisible = Visibility.Hidden;
-            _triggerModel.IsDirGrisVisible = Visibility.Visible;
+            _triggerModel.IsDirGridVisible = Visibility.Visible;
             _triggerModel.RefreshScreen();
         }
         private async Task SearchForUneekorFolders(bool pIgnoreIgnite, bool pIgnoreRefine)

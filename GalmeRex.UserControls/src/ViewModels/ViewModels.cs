@@ -11,17 +11,17 @@ namespace GalmeRex.UserControls.ViewModels
         public UneekorConfigVM()
         {
             IsLoadingVisible = Visibility.Visible;
-            IsDirGrisVisible = Visibility.Hidden;
+            IsDirGridVisible = Visibility.Hidden;
         }
 
         //CALLER PROVIDES
         public Models.UneekorTriggerM UneekorTriggerM { get; set; }
         public Visibility IsLoadingVisible { get; set; }
-        public Visibility IsDirGrisVisible { get; set; }
+        public Visibility IsDirGridVisible { get; set; }
         public void RefreshScreen()
         {
             NotifyPropertyChanged("IsLoadingVisible");
-            NotifyPropertyChanged("IsDirGrisVisible");
+            NotifyPropertyChanged("IsDirGridVisible");
             NotifyPropertyChanged("IgniteLabel");
             NotifyPropertyChanged("IgnitePath");
             NotifyPropertyChanged("RefineLabel");
