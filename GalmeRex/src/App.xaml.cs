@@ -37,12 +37,12 @@ namespace GalmeRex {
         }
 
         private async void GetTeeUpCount(bool pAttemptAPI = false) {
-            int _fromAPI = 0;
+            int fromAPI = 0;
             try {
                 string data;
                 if (pAttemptAPI) {
                     try {
-                        _fromAPI = (await API.GetUsage(Global.RegistrationID)).ShotCount;
+                        fromAPI = (await API.GetUsage(Global.RegistrationID)).ShotCount;
 
                     }
                     catch (Exception ex) {
@@ -60,15 +60,15 @@ namespace GalmeRex {
                         if (int.TryParse(cStr,out local) == false) {
                             Global.InternalMessages.Add(new Message { Modified = DateTime.Now,MessageHeader = "Error",MessageBody = "Could not load the tee up count. Your maintenance schedule may be disrupted." });
                         }
-                        Global.TeeCountMV.TeeCount = _fromAPI > local ? _fromAPI : local;
+                        Global.TeeCountMV.TeeCount = fromAPI > local ? fromAPI : local;
 
                     }
                 }
             }
             catch (FileNotFoundException) {
                 try {
-                    File.WriteAllText(Global.MaintenanceFilePath,_fromAPI.ToString());
-                    Global.TeeCountMV.TeeCount = _fromAPI;
+                    File.WriteAllText(Global.MaintenanceFilePath,fromAPI.ToString());
+                    Global.TeeCountMV.TeeCount = fromAPI;
                 }
                 catch (Exception e2) {
                     Global.InternalMessages.Add(new Message { Modified = DateTime.Now,MessageHeader = "Error",MessageBody = "Could not load the tee up count. Your maintenance schedule may be disrupted. " + e2.Message });

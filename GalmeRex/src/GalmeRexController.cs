@@ -19,11 +19,11 @@ namespace GalmeRex {
         private LaunchMonitor _launchMonitor;
         private MulliganNotificationWindow _window;
 
-        public GalmeRexController(SerialPortM _serialPort, CaddyKeypadM _keypad,LaunchTriggerM _trigger) {
-            this._serialPort = _serialPort;
-            this._trigger = _trigger;
-            this._keypad = _keypad;
-            _portMonitor = new SerialPortMonitor(_serialPort, _keypad);
+        public GalmeRexController(SerialPortM pSerialPort, CaddyKeypadM pKeypad,LaunchTriggerM pTrigger) {
+            this._serialPort = pSerialPort;
+            this._trigger = pTrigger;
+            this._keypad = pKeypad;
+            _portMonitor = new SerialPortMonitor(pSerialPort, pKeypad);
         }
 
         bool GetMonitor() {

@@ -45,16 +45,16 @@ namespace GalmeRex
         {
             if (!Global.ConfigVM.IsLicenseValid)
             {
-                WelcomeWizardWindow _window = new WelcomeWizardWindow(0);
-                _window.WizardComplete += _window_RegistrationComplete;
-                _window.ShowDialog();
+                WelcomeWizardWindow window = new WelcomeWizardWindow(0);
+                window.WizardComplete += _window_RegistrationComplete;
+                window.ShowDialog();
 
             }
             else if(!Global.ConfigVM.IsConfigured)
             {
-                WelcomeWizardWindow _window = new WelcomeWizardWindow(1);
-                _window.WizardComplete += _window_RegistrationComplete;
-                _window.ShowDialog();
+                WelcomeWizardWindow window = new WelcomeWizardWindow(1);
+                window.WizardComplete += _window_RegistrationComplete;
+                window.ShowDialog();
             }
             else
             {
@@ -128,9 +128,9 @@ namespace GalmeRex
             }
         }
 
-        private void _window_RegistrationComplete(ConfigurationVM _VM)
+        private void _window_RegistrationComplete(ConfigurationVM pConfigurationVM)
         {
-            Global.ConfigVM = _VM;
+            Global.ConfigVM = pConfigurationVM;
             RunStartup(true);
         }
 
@@ -169,9 +169,9 @@ namespace GalmeRex
         {
             KeypadButtonNotificationWindow x = new KeypadButtonNotificationWindow();
 
-            KeypadNotifyMV _VM = new KeypadNotifyMV();
-            _VM.Button = CaddyKeypadButtons.Up;
-            x.DataContext = _VM;
+            KeypadNotifyMV keypadNotifyMV = new KeypadNotifyMV();
+            keypadNotifyMV.Button = CaddyKeypadButtons.Up;
+            x.DataContext = keypadNotifyMV;
 
             x.Show();
             _status.Up_Button_Fire();
@@ -181,9 +181,9 @@ namespace GalmeRex
         {
             KeypadButtonNotificationWindow x = new KeypadButtonNotificationWindow();
 
-            KeypadNotifyMV _VM = new KeypadNotifyMV();
-            _VM.Button = CaddyKeypadButtons.Down;
-            x.DataContext = _VM;
+            KeypadNotifyMV keypadNotifyMV = new KeypadNotifyMV();
+            keypadNotifyMV.Button = CaddyKeypadButtons.Down;
+            x.DataContext = keypadNotifyMV;
 
             x.Show();
             _status.Down_Button_Fire();
@@ -193,10 +193,10 @@ namespace GalmeRex
         {
             KeypadButtonNotificationWindow x = new KeypadButtonNotificationWindow();
 
-            KeypadNotifyMV _VM = new KeypadNotifyMV();
-            _VM.Button = CaddyKeypadButtons.Left;
+            KeypadNotifyMV keypadNotifyMV = new KeypadNotifyMV();
+            keypadNotifyMV.Button = CaddyKeypadButtons.Left;
 
-            x.DataContext = _VM;
+            x.DataContext = keypadNotifyMV;
             
             x.Show();
             _status.Left_Button_Fire();
@@ -206,10 +206,10 @@ namespace GalmeRex
         {
             KeypadButtonNotificationWindow x = new KeypadButtonNotificationWindow();
 
-            KeypadNotifyMV _VM = new KeypadNotifyMV();
-            _VM.Button = CaddyKeypadButtons.Right;
+            KeypadNotifyMV keypadNotifyMV = new KeypadNotifyMV();
+            keypadNotifyMV.Button = CaddyKeypadButtons.Right;
 
-            x.DataContext = _VM;
+            x.DataContext = keypadNotifyMV;
 
             x.Show();
             _status.Right_Button_Fire();
@@ -224,10 +224,10 @@ namespace GalmeRex
         {
             KeypadButtonNotificationWindow x = new KeypadButtonNotificationWindow();
 
-            KeypadNotifyMV _VM = new KeypadNotifyMV();
-            _VM.Button = CaddyKeypadButtons.Ball;
+            KeypadNotifyMV keypadNotifyMV = new KeypadNotifyMV();
+            keypadNotifyMV.Button = CaddyKeypadButtons.Ball;
 
-            x.DataContext = _VM;
+            x.DataContext = keypadNotifyMV;
 
             x.Show();
             _status.Ball_Button_Fire();

@@ -4,7 +4,7 @@ using GalmeRex.UserControls.ViewModels;
 
 namespace GalmeRex {
     public partial class WelcomeWizardWindow : Window {
-        public delegate void WizardCompleteEvent(ConfigurationVM _VM);
+        public delegate void WizardCompleteEvent(ConfigurationVM pConfigurationVM);
         public event WizardCompleteEvent WizardComplete;
         public WelcomeWizardWindow(int pIndex = 0) {
             InitializeComponent();
@@ -27,8 +27,8 @@ namespace GalmeRex {
             }
         }
 
-        void _wizard_RegistrationComplete(ConfigurationVM _VM) {
-            WizardComplete(_VM);
+        void _wizard_RegistrationComplete(ConfigurationVM pConfigurationVM) {
+            WizardComplete(pConfigurationVM);
             Close();
         }
     }

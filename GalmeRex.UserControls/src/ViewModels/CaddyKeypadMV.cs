@@ -7,9 +7,9 @@ namespace GalmeRex.UserControls.ViewModels
     {
         public CaddyKeypadM Model { get; set; }
 
-        public CaddyKeypadMV(CaddyKeypadM _model)
+        public CaddyKeypadMV(CaddyKeypadM pModel)
         {
-            Model = _model ?? Defaults.DefaultCaddyKeypadM();
+            Model = pModel ?? Defaults.DefaultCaddyKeypadM();
         }
 
         bool _isConnected;

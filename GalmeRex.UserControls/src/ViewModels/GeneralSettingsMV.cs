@@ -7,11 +7,11 @@ namespace GalmeRex.UserControls.ViewModels
     {
         public GeneralSettingsM Model { get; set; }
 
-        public GeneralSettingsMV(GeneralSettingsM _model)
+        public GeneralSettingsMV(GeneralSettingsM pModel)
         {
-            if (_model != null)
+            if (pModel != null)
             {
-                this.Model = _model;
+                this.Model = pModel;
             } else
             {
                 this.Model = Defaults.DefaultGeneralSettings();

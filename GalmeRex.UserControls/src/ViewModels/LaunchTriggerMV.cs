@@ -10,10 +10,10 @@ namespace GalmeRex.UserControls.ViewModels
         public LaunchTriggerM Model { get; set; }
 
 
-        public LaunchTriggerMV(LaunchTriggerM _model, bool HasConfig = false)
+        public LaunchTriggerMV(LaunchTriggerM pModel, bool pHasConfig = false)
         {
-            this.Model = _model;
-            this.Model.HasConfig = HasConfig;
+            this.Model = pModel;
+            this.Model.HasConfig = pHasConfig;
         }
 
 
@@ -43,9 +43,9 @@ namespace GalmeRex.UserControls.ViewModels
 
     public class LaunchTriggersListMV : ViewModelBase
     {
-        public LaunchTriggersListMV(List<LaunchTriggerMV> _triggers)
+        public LaunchTriggersListMV(List<LaunchTriggerMV> pTriggers)
         {
-            Triggers = _triggers;
+            Triggers = pTriggers;
         }
 
         List<LaunchTriggerMV> _triggers;

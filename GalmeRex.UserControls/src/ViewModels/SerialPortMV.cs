@@ -9,22 +9,22 @@ namespace GalmeRex.UserControls.ViewModels
     public class SerialPortMV : ViewModelBase
     {
         public SerialPortM Model { get; set; }
-        public SerialPortMV(SerialPortM _model = null)
+        public SerialPortMV(SerialPortM pModel = null)
         {
-            if (_model == null)
+            if (pModel == null)
             {
                 this.Model = new SerialPortM();
                 
             } else
             {
-                if (Helpers.SerialPort.IsValidPort(_model.PortName))
+                if (Helpers.SerialPort.IsValidPort(pModel.PortName))
                 {
-                    Model = _model;
-                    Selected = _model.PortName;
+                    Model = pModel;
+                    Selected = pModel.PortName;
                 } else
                 {
                     Model = new SerialPortM();
-                    ErrorMessage = $"Saved Port ({_model.PortName}) is no longer available.";
+                    ErrorMessage = $"Saved Port ({pModel.PortName}) is no longer available.";
                 }
             }
             Ports = Helpers.SerialPort.GetSerialPorts();
