@@ -13,7 +13,7 @@ namespace GalmeRex.Models
           return "";
         }
 
-        return (int)pOption.GalmeRexCommand != 0 ? pOption.GalmeRexCommandDescription : pOption.Key.ToString();
+        return pOption.GalmeRexCommand != GalmeRexCommand.None ? pOption.GalmeRexCommandDescription : pOption.Key.ToString();
       }
       catch (System.Exception)
       {

@@ -44,7 +44,7 @@ namespace GalmeRex.UserControls
                 LaunchTriggerConfig.UneekorConfig uneekorConfig = new LaunchTriggerConfig.UneekorConfig();
                 uneekorConfig.DataContext = uneekorVM;
 
-                object result = await DialogHost.Show(uneekorConfig, "DialogHostLaunchMontiorSelection");
+                await DialogHost.Show(uneekorConfig, "DialogHostLaunchMontiorSelection");
 
                 SelectionMade(sender);
             }
@@ -67,7 +67,7 @@ namespace GalmeRex.UserControls
                 LaunchTriggerConfig.UneekorConfig uneekorConfig = new LaunchTriggerConfig.UneekorConfig();
                 uneekorConfig.DataContext = uneekorVM;
 
-                object result = await DialogHost.Show(uneekorConfig, "DialogHostLaunchMontiorSelection");
+                await DialogHost.Show(uneekorConfig, "DialogHostLaunchMontiorSelection");
             }
         }
 

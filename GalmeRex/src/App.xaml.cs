@@ -113,12 +113,11 @@ namespace GalmeRex {
 
         protected override void OnExit(ExitEventArgs e) {
             try {
-                File.WriteAllText(Global.MaintenanceFilePath,(Global.TeeCountMV.TeeCount).ToString());
+                File.WriteAllText(Global.MaintenanceFilePath,Global.TeeCountMV.TeeCount.ToString());
                 if (Global.RegistrationID != -1) {
                     var diff = DateTime.Now - _startTime;
                     try {
-                        var x= Task.Run(() => API.SubmitUsage(Global.RegistrationID,Global.TeeCountMV.TeeCount,Global.ConfigVM.GetConfiguredLaunchTrigger()?.Name,diff));
-                        x.Wait(TimeSpan.FromSeconds(5));
+                        Task.Run(() => API.SubmitUsage(Global.RegistrationID,Global.TeeCountMV.TeeCount,Global.ConfigVM.GetConfiguredLaunchTrigger()?.Name,diff)).Wait(TimeSpan.FromSeconds(5));
                     }
                     catch (Exception) {
                     }

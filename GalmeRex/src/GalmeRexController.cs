@@ -31,7 +31,7 @@ namespace GalmeRex {
             switch (_trigger.LaunchTrigger) {
                 case LaunchTriggers.Uneekor:
 
-                    _launchMonitor = new UneekorMonitor(((UneekorTriggerM)_trigger));
+                    _launchMonitor = new UneekorMonitor((UneekorTriggerM)_trigger);
                     result = true;
 
                     break;

@@ -75,7 +75,7 @@ namespace GalmeRex
                 responseObj.Messages.AddRange(Global.InternalMessages);
                 _messagesMV.Messages = responseObj.Messages;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 List<Message> lst = new List<Message>();
                 lst.Add(new GalmeRex.Models.API.Message() { MessageHeader = "Error", Body1 = "Could not load messages" });
@@ -99,7 +99,7 @@ namespace GalmeRex
                 Configuration config = new Configuration(Global.ConfigVM, ConfigurationPages.SerialPort);
                 config.SettingsSaved += _config_SettingsSaved;
 
-                var result = await DialogHost.Show(config, "DialogHostMain");
+                await DialogHost.Show(config, "DialogHostMain");
             }
             else
             {
@@ -141,7 +141,7 @@ namespace GalmeRex
             Configuration config = new Configuration(Global.ConfigVM, ConfigurationPages.SerialPort);
             config.SettingsSaved += _config_SettingsSaved;
 
-            var result = await DialogHost.Show(config, "DialogHostMain");
+            await DialogHost.Show(config, "DialogHostMain");
         }
         private void _config_SettingsSaved(ConfigurationVM pConfigurationVM)
         {
@@ -260,7 +260,7 @@ namespace GalmeRex
             Configuration config = new Configuration(Global.ConfigVM, pSettingItem);
             config.SettingsSaved += _config_SettingsSaved;
 
-            var result = await DialogHost.Show(config, "DialogHostMain");
+            await DialogHost.Show(config, "DialogHostMain");
         }
 
         public void ButtonFire(CaddyKeypadButtons pButton)

@@ -37,7 +37,7 @@ namespace GalmeRex.UserControls.ViewModels
                     Properties.Settings.Default.UpgradeRequired = false;
                     Properties.Settings.Default.Save();
                 }
-            } catch (System.Configuration.ConfigurationException ex)
+            } catch (System.Configuration.ConfigurationException)
             {
                 //This is caused by a bad config file-- probably because it is corrupted. 
             }  
@@ -253,8 +253,8 @@ namespace GalmeRex.UserControls.ViewModels
 
 
 
-        public string GALMEREX_STARTUP_SHORTCUT = $"{System.Environment.GetFolderPath(System.Environment.SpecialFolder.Startup)}\\{"GalmeRex.lnk"}";
-        public string GALMEREX_STARTUP_SHORTCUT_ALL_USERS = $"{System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonStartup)}\\{"GalmeRex.lnk"}";
+        public string GALMEREX_STARTUP_SHORTCUT = $"{System.Environment.GetFolderPath(System.Environment.SpecialFolder.Startup)}\\GalmeRex.lnk";
+        public string GALMEREX_STARTUP_SHORTCUT_ALL_USERS = $"{System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonStartup)}\\GalmeRex.lnk";
         private void _launchMonitor_SelectionMade(object sender)
         {
         }

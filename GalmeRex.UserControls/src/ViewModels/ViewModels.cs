@@ -54,7 +54,7 @@ namespace GalmeRex.UserControls.ViewModels
         {
             get
             {
-                if (UneekorTriggerM != null && UneekorTriggerM.IgniteWatcherFolder != null && UneekorTriggerM.IgniteWatcherFolder.Equals("") == false && UneekorTriggerM.IgniteWatcherFolder.Equals("") == false)
+                if (UneekorTriggerM != null && UneekorTriggerM.IgniteWatcherFolder != null && UneekorTriggerM.IgniteWatcherFolder.Equals("") == false)
                 {
                     return (UneekorTriggerM.IgniteWatcherFolder + UneekorTriggerM.IgniteWatcherFile);
                 }

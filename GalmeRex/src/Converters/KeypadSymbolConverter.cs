@@ -41,7 +41,7 @@ namespace GalmeRex.Converters
             {
                 rtnResult = System.Windows.Application.Current.FindResource(pName) as System.Windows.Media.DrawingImage;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
 
             }
