@@ -288,7 +288,7 @@ namespace GalmeRex
             }
         }
 
-        private void Button_Click_7(object sender, RoutedEventArgs e)
+        private void _btnAddTeeCount_Click(object sender, RoutedEventArgs e)
         {
             Global.TeeCountMV.AddTeeCount(1);
         }

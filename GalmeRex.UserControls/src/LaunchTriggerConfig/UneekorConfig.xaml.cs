@@ -175,11 +175,11 @@ namespace GalmeRex.UserControls.LaunchTriggerConfig
         #region BUTTON_CLICKS
         private void IgniteButton_Click(object sender, RoutedEventArgs e)
         {
-            VistaFolderBrowserDialog OpenGameDialog = new VistaFolderBrowserDialog();
+            VistaFolderBrowserDialog folderBrowserDialog = new VistaFolderBrowserDialog();
 
-            if (OpenGameDialog.ShowDialog() == true)
+            if (folderBrowserDialog.ShowDialog() == true)
             {
-                string path = OpenGameDialog.SelectedPath;
+                string path = folderBrowserDialog.SelectedPath;
 
                 _triggerModel.UneekorTriggerM.IgniteWatcherFolder = path + @"\";
                 _triggerModel.UneekorTriggerM.IgniteWatcherFile = @"image.txt";
@@ -190,11 +190,11 @@ namespace GalmeRex.UserControls.LaunchTriggerConfig
 
         private void RefineButton_Click(object sender, RoutedEventArgs e)
         {
-            VistaFolderBrowserDialog OpenGameDialog = new VistaFolderBrowserDialog();
+            VistaFolderBrowserDialog folderBrowserDialog = new VistaFolderBrowserDialog();
 
-            if (OpenGameDialog.ShowDialog() == true)
+            if (folderBrowserDialog.ShowDialog() == true)
             {
-                string path = OpenGameDialog.SelectedPath;
+                string path = folderBrowserDialog.SelectedPath;
 
                 _triggerModel.UneekorTriggerM.RefineWatcherFolder = path + @"\";
                 _triggerModel.UneekorTriggerM.RefineWatcherFile = @"image.txt";
